@@ -1,0 +1,48 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+/// <summary>
+/// Requests a Unity Ads video from Awake and again from OnGUI.
+/// </summary>
+public class AdvertisementTest : MonoBehaviour
+{
+
+		void Awake ()
+		{
+				// Initialize the Ads service:
+				if (Advertisement.isSupported) {
+						Advertisement.allowPrecache = true;
+						// The second argument false means Initialize runs outside test mode.
+						Advertisement.Initialize ("YOUR_GAME_ID", false);
+				} else {
+						Debug.Log ("Platform not supported");
+				}
+
+				var options = new ShowOptions { pause = true, resultCallback = result => {
+						Debug.Log (result.ToString());
+				}};
+				
+				// A null placement id asks the Ads service for its default placement.
+				Advertisement.Show(null, options);
+		}
+
+		/// <summary>
+		/// This lowercase name is not Unity's Update message, so the engine never calls it.
+		/// </summary>
+		private void update ()
+		{
+				Debug.Log ("is ready" + Advertisement.isReady (null));
+		}
+
+		/// <summary>
+		/// OnGUI can run several times per frame, and each run calls Show again.
+		/// </summary>
+		void OnGUI ()
+		{
+				var options = new ShowOptions { pause = true, resultCallback = result => {
+							Debug.Log (result.ToString());
+				}};
+				
+				Advertisement.Show(null, options);
+		}
+}

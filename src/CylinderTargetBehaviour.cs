@@ -1,0 +1,8 @@
+/*
+ * Adds nothing; all behaviour comes from CylinderTargetAbstractBehaviour.
+ */
+using UnityEngine;
+
+public class CylinderTargetBehaviour : CylinderTargetAbstractBehaviour
+{
+}
