@@ -90,6 +90,7 @@ public class AdministradorPaginas : MonoBehaviour {
 								pagina2GameObject.SetActive(true);
 								Pagina2 pagina2 = pagina2GameObject.GetComponent<Pagina2>();
 								pagina2.inicializar();
+								pagina2.inicializar2();
 							}
 							break;
 							
@@ -184,10 +185,12 @@ public class AdministradorPaginas : MonoBehaviour {
 							}
 							
 							if(hit.transform.gameObject.name == "BotonSiguiente"){
-								// Page 7 gets no reset call here, unlike the other forward moves.
 								paginaActual++;
 								pagina6GameObject.SetActive(false);
 								pagina7GameObject.SetActive(true);
+								Pagina7 pagina7 = pagina7GameObject.GetComponent<Pagina7>();
+								pagina7.inicializar();
+								pagina7.inicializar2();
 							}
 							break;
 							

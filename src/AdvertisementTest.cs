@@ -27,9 +27,9 @@ public class AdvertisementTest : MonoBehaviour
 		}
 
 		/// <summary>
-		/// This lowercase name is not Unity's Update message, so the engine never calls it.
+		/// Logs each frame whether an ad is ready.
 		/// </summary>
-		private void update ()
+		private void Update ()
 		{
 				Debug.Log ("is ready" + Advertisement.isReady (null));
 		}

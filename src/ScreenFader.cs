@@ -1,5 +1,6 @@
 /*
- * Hides the GUITexture once its alpha reaches 0.05 or less, checking every frame until then.
+ * Fades the GUITexture toward clear every frame while the scene starts, and hides it once its alpha
+ * reaches 0.05 or less.
  * FadeToClear and FadeToBlack each move its colour a fraction of fadeSpeed times deltaTime of the
  * remaining way, so they act only when called repeatedly.
  */
@@ -52,6 +53,9 @@ public class ScreenFader : MonoBehaviour
 	
 	public void StartScene()
 	{
+		// Fade the texture to clear.
+		FadeToClear();
+
 		// If the texture is almost clear...
 		if(guiTexture.color.a <= 0.05f)
 		{
