@@ -36,13 +36,14 @@ public class TrackableBehaviour : MonoBehaviour {
 	/// </summary>
 	public string TrackableName { get { return gameObject.name; } }
 
+	/// <summary>
+	/// The handler hears the state at once, then each change of it.
+	/// </summary>
 	public void RegisterTrackableEventHandler(ITrackableEventHandler handler) {
 		handlers.Add(handler);
+		handler.OnTrackableStateChanged(status, status);
 	}
 
-	/// <summary>
-	/// Each handler hears of a change of state.
-	/// </summary>
 	internal void SetStatus(Status newStatus) {
 		Status previous = status;
 		status = newStatus;
