@@ -24,11 +24,12 @@ public static class Programa {
 
 		string linea;
 		while (!Engine.quit && (linea = Console.ReadLine()) != null) {
-			Ejecutar(linea.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries));
+			Ejecutar(linea);
 		}
 	}
 
-	private static void Ejecutar(string[] comando) {
+	public static void Ejecutar(string linea) {
+		string[] comando = linea.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 		string argumento = comando.Length > 1 ? comando[1].Trim() : "";
 		switch (comando.Length > 0 ? comando[0] : "") {
 		case "scene":
@@ -64,7 +65,7 @@ public static class Programa {
 			}
 			break;
 		default:
-			Console.WriteLine("unknown command: " + string.Join(" ", comando));
+			Console.WriteLine("unknown command: " + linea);
 			break;
 		}
 	}
