@@ -2,10 +2,11 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// Requests a Unity Ads video from Awake and again from OnGUI.
+/// Requests a Unity Ads video from Awake and once more from OnGUI, when an ad is ready.
 /// </summary>
 public class AdvertisementTest : MonoBehaviour
 {
+		private bool adShown;
 
 		void Awake ()
 		{
@@ -35,10 +36,15 @@ public class AdvertisementTest : MonoBehaviour
 		}
 
 		/// <summary>
-		/// OnGUI can run several times per frame, and each run calls Show again.
+		/// OnGUI can run several times per frame, so Show is called only on the first run with an
+		/// ad ready.
 		/// </summary>
 		void OnGUI ()
 		{
+				if (adShown || !Advertisement.isReady (null)) {
+						return;
+				}
+				adShown = true;
 				var options = new ShowOptions { pause = true, resultCallback = result => {
 							Debug.Log (result.ToString());
 				}};

@@ -94,9 +94,8 @@ public class Pagina1 : MonoBehaviour {
 					// reappears.
 					switch(indiceAnimacion){
 					case 1:
-						// Only plays if the tap sound above has not already started, because
-						// playback is skipped while the source is busy.
-						if(Global.Instance().sonidoActivo && !audio.isPlaying){	
+						// Plays even over the tap sound above.
+						if(Global.Instance().sonidoActivo){	
 							audio.PlayOneShot(tvRuido, 0.7F);
 						}
 

@@ -78,8 +78,8 @@ public class Pagina2 : MonoBehaviour {
 							parejaLetrero1.SetActive(true);
 							InstrMano1.SetActive(false);
 						
-							// audio2 plays only if the tap sound above is not still playing.
-							if(Global.Instance().sonidoActivo && !audio.isPlaying){	
+							// audio2 plays even over the tap sound above.
+							if(Global.Instance().sonidoActivo){	
 								audio.PlayOneShot(audio2, 0.7F);
 							}
 

@@ -40,8 +40,8 @@ public class Pagina5 : MonoBehaviour {
 			
 			inicializar();	
 			if(Global.Instance().sonidoActivo){
-				// Plays audio2 once at start when sound is on; inicializar2 also calls
-				// PlayOneShot(audio2) on each frame it runs while sound is on.
+				// Plays audio2 once at start when sound is on; inicializar2 plays it again on
+				// each frame it runs while sound is on and the source is silent.
 				audio.PlayOneShot(audio2, 0.7f);
 			}
 		}
@@ -157,7 +157,7 @@ public class Pagina5 : MonoBehaviour {
 		}
 		
 		public void inicializar2(){
-			if(Global.Instance().sonidoActivo){
+			if(Global.Instance().sonidoActivo && !audio.isPlaying){
 				audio.PlayOneShot(audio2, 0.7f);
 			}
 			bubbleRotacionObjeto= fondoPlano.GetComponent<efecto_bubble_rotacion>();

@@ -1,7 +1,7 @@
 /*
  * Tips objetoAnimable's x angle from 0 to anguloFinal, using the same banded speeds, overshoot and
- * snap as the scale effect. It keeps the current y and z of the object's world rotation. Calling
- * inicializar rewinds the angle to 0 and starts it again.
+ * snap as the scale effect. It keeps the y and z of the object's local rotation as they are when
+ * it wakes. Calling inicializar rewinds the angle to 0 and starts it again.
  */
 using UnityEngine;
 
@@ -14,6 +14,8 @@ public class efecto_bubble_rotacion : MonoBehaviour {
 	private float rata=0;
 	
 	private float angulox=0;
+	private float anguloy;
+	private float anguloz;
 	
 	public float anguloFinal=90;
 
@@ -31,6 +33,11 @@ public class efecto_bubble_rotacion : MonoBehaviour {
 	public float rata100=15; 
 	public float rataDeFreno=4;
 	
+	void Awake () {
+		anguloy=objetoAnimable.transform.localRotation.eulerAngles.y;
+		anguloz=objetoAnimable.transform.localRotation.eulerAngles.z;
+	}
+
 	// Use this for initialization
 	void Start () {
 
@@ -79,7 +86,7 @@ public class efecto_bubble_rotacion : MonoBehaviour {
 
 				//x rota en la X
 
-				objetoAnimable.transform.localRotation=Quaternion.Euler(angulox,objetoAnimable.transform.rotation.eulerAngles.y,objetoAnimable.transform.rotation.eulerAngles.z);
+				objetoAnimable.transform.localRotation=Quaternion.Euler(angulox,anguloy,anguloz);
 
 		}
 		
@@ -99,7 +106,7 @@ public class efecto_bubble_rotacion : MonoBehaviour {
 		stop=false;
 		turnPositive=true;	
 		
-		objetoAnimable.transform.localRotation=Quaternion.Euler(angulox,objetoAnimable.transform.rotation.eulerAngles.y,objetoAnimable.transform.rotation.eulerAngles.z);
+		objetoAnimable.transform.localRotation=Quaternion.Euler(angulox,anguloy,anguloz);
 		
 	}	
 }

@@ -236,11 +236,16 @@ public class Pruebas {
 	}
 
 	[Fact]
-	public void LaPagina3RepiteSuSonido() {
+	public void LasPaginasSuenanConElPrimerToqueYLaPagina3RepiteSuSonido() {
 		Correr("scene 3.Comic", "found");
-		Siguiente(2);
+		Assert.Contains("Sound: tvRuido", Correr("click TV"));
+		Assert.Contains("Sound: audio2", Siguiente(1) + Correr("click parejaPlano"));
+		Siguiente(1);
 		Correr("frames 60");
 		Assert.Contains("Sound: audio2", Correr("click explosionPivote"));
+
+		Correr("lost");
+		Assert.InRange(Veces(Siguiente(2) + Correr("frames 58"), "Sound: audio2"), 1, 3);
 	}
 
 	[Fact]
@@ -265,11 +270,14 @@ public class Pruebas {
 
 	[Fact]
 	public void LaBurbujaCreceElPlanoSeInclinaYLaManoVaYVuelve() {
-		Correr("scene 3.Comic", "found");
+		Correr("scene 3.Comic");
+		Objeto("TargetComic").transform.localRotation = Quaternion.Euler(0, 30, 0);
+		Correr("found");
 		List<float> angulos = CadaCuadro(40, () => Objeto("pared").transform.localRotation.eulerAngles.x);
 		Assert.InRange(angulos[0], 0, 10);
 		Assert.True(angulos.Max() > 90);
 		Assert.Equal(90, angulos.Last());
+		Assert.Equal(0, Objeto("pared").transform.localRotation.eulerAngles.y);
 
 		List<float> manos = CadaCuadro(80, () => Objeto("InstrMano1").transform.localPosition.x);
 		Assert.Equal(manos[0], manos[40], 4);
@@ -285,7 +293,7 @@ public class Pruebas {
 	[Fact]
 	public void AdvertisementTestPideAnunciosYDiceSiEstaListo() {
 		string salida = Correr("scene AdvertisementTest", "frames 3");
-		Assert.Equal(4, Veces(salida, "Advertisement.Show"));
+		Assert.Equal(2, Veces(salida, "Advertisement.Show"));
 		Assert.Equal(3, Veces(salida, "is readyTrue"));
 	}
 
