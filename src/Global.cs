@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Global {
 	//se guarda la unica instancia de el singleton
-	private static Global onInstance;	
+	private static Global instancia;	
 
 	/// <summary>
 	/// Pages treat null or empty as "no print target in view" and hide their scene.
@@ -21,9 +21,9 @@ public class Global {
 
 	//si no hay instancia que la cree y si la hay que la retorne	
 	public static Global Instance () {
-		if (onInstance == null) {
-			onInstance = new Global ();
+		if (instancia == null) {
+			instancia = new Global ();
 		} 
-		return onInstance;
+		return instancia;
 	}
 }
